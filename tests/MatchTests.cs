@@ -1,0 +1,148 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+public class MatchTests {
+
+	const string KickUpLeft = "swipe 800 300 100 1200";
+	const string KickWide = "swipe 540 300 1540 400";
+	const string Tap = "swipe 540 900 540 900";
+
+	[Fact]
+	public void MatchSetUpShowsBothTeamsTheirSkinsAndTexturesAndTheCupsScoreRow() {
+		Shooter shooter = Game.Match("WorldCupMode", "ShooterMode", back: 31);
+		CountryManager country = shooter.countryManager;
+		Assert.Equal("Brazil", country.leftTeamName.text);
+		Assert.Equal("Brazil", country.leftTeamFlag.sprite.name);
+		Assert.Equal("Shooter", country.leftTeamPlayerMode.text);
+		Assert.Equal("Saudi Arabia", country.rightTeamName.text);
+		Assert.Equal("Saudi Arabia", country.rightTeamFlag.sprite.name);
+		Assert.Equal("Goalkeeper", country.rightTeamPlayerMode.text);
+		Assert.Same(country.brownSkinTexture, Game.Skin(shooter.skinShooterTexture));
+		Assert.Same(country.whiteSkinTexture, Game.Skin(shooter.skinGoalkeeperTexture));
+		Assert.Same(Resources.Load("PlayerTextures/Brazil 0"), Game.Skin(shooter.baldShooterTexture));
+		Assert.Same(Resources.Load("GoalkeeperTextures/Saudi ArabiaG"), Game.Skin(shooter.baldGoalkeeperTexture));
+		UIIngame ui = Object.FindObjectOfType<UIIngame>();
+		Assert.True(ui.internationalBottomScore.activeInHierarchy);
+		Assert.False(ui.asianBottomScore.activeInHierarchy);
+	}
+
+	[Fact]
+	public void OrderModeShowsThePairingsFlagsNamesAndTextures() {
+		Shooter shooter = Game.Match("WorldCupMode", "GoalkeeperMode", start: "StartOrderGame");
+		CountryManager country = shooter.countryManager;
+		Assert.Equal(1, TeamSelection.countryMode);
+		Assert.Equal("Brazil", country.leftTeamName.text);
+		Assert.Equal("Brazil", country.leftTeamFlag.sprite.name);
+		Assert.Equal("Goalkeeper", country.leftTeamPlayerMode.text);
+		Assert.Equal("Saudi Arabia", country.rightTeamName.text);
+		Assert.Equal("Saudi Arabia", country.rightTeamFlag.sprite.name);
+		Assert.Equal("Shooter", country.rightTeamPlayerMode.text);
+		Assert.Same(Resources.Load("GoalkeeperTextures/BrazilG"), Game.Skin(shooter.baldGoalkeeperTexture));
+		Assert.Same(Resources.Load("PlayerTextures/Saudi Arabia 0"), Game.Skin(shooter.baldShooterTexture));
+	}
+
+	[Fact]
+	public void FiveGoalsWinTheMatchAndLoadTheNextOpponent() {
+		Shooter shooter = Game.Match("WorldCupMode", "ShooterMode", seed: 14);  // under this seed the keeper guesses wrong five times
+		Game.Play(KickUpLeft, "wait 7.5");
+		Assert.Same(shooter.greenBall, shooter.scores[0].GetComponent<UnityEngine.UI.RawImage>().texture);
+		for (int i = 1; i < 5; i++) {
+			Game.Play(KickUpLeft, "wait 7.5");
+		}
+		Assert.True(shooter.gameScores[0].activeInHierarchy);
+		Assert.False(shooter.scores[0].activeInHierarchy);
+		Assert.Equal("Iran", shooter.countryManager.rightTeamName.text);
+		Assert.Equal("Iran", shooter.countryManager.rightTeamFlag.sprite.name);
+		Assert.Same(Resources.Load("GoalkeeperTextures/IranG"), Game.Skin(shooter.baldGoalkeeperTexture));
+	}
+
+	[Fact]
+	public void AMissEndsTheRunWithTheGameOverScreen() {
+		Shooter shooter = Game.Match("WorldCupMode", "ShooterMode");
+		Game.Play(KickWide, "wait 7.5");
+		Assert.Same(shooter.orangeBall, shooter.scores[0].GetComponent<UnityEngine.UI.RawImage>().texture);
+		Assert.Equal("Matches Won: 0", shooter.rounds.text);
+		Game.Play("wait 2");
+		Assert.Contains("[animator] GameOver: IsGameOver", Engine.log);
+	}
+
+	[Fact]
+	public void ASwipeUnderTheThresholdDoesNotKick() {
+		Shooter shooter = Game.Match("WorldCupMode", "ShooterMode");
+		Game.Play("swipe 540 300 540 650", "wait 8");
+		Assert.Equal(0, shooter.playerShootTimes);
+		Assert.DoesNotContain("[animation] Shooter: shhoter", Engine.log);
+	}
+
+	[Fact]
+	public void AsGoalkeeperThreeGoalsEndTheRunWithTheSavesShownAndNoMatchWon() {
+		Shooter shooter = Game.Match("WorldCupMode", "GoalkeeperMode");  // under seed 1 the opponent scores 3 of 5
+		Game.Play("swipe 540 900 300 900", "wait 1.6");
+		Assert.Contains("[animation] Keeper: LeftMiddleDive", Engine.log);
+		Assert.DoesNotContain("[sound] Kick", Engine.log);
+		Game.Play("wait 5.3");
+		for (int i = 1; i < 5; i++) {
+			Game.Play(Tap, "wait 7");
+		}
+		Game.Play("wait 2");
+		Assert.Equal("Matches Won: 0", shooter.rounds.text);
+		Assert.Equal("Shoots Saved: 2", shooter.goals.text);
+		Assert.Contains("[animator] GameOver: IsGameOver", Engine.log);
+		Assert.DoesNotContain("[animator] GameOver: IsCelebrations", Engine.log);
+	}
+
+	[Fact]
+	public void AsGoalkeeperFewerThanThreeGoalsWinTheMatchAndTheNextOneStarts() {
+		Shooter shooter = Game.Match("WorldCupMode", "GoalkeeperMode");
+		shooter.playerScore = 2;
+		shooter.playerShootTimes = 5;
+		Game.Play("wait 0.02");
+		Assert.True(shooter.gameScores[0].activeInHierarchy);
+		Assert.Equal(0, shooter.playerShootTimes);
+		Assert.Equal("Iran", shooter.countryManager.rightTeamName.text);
+		Assert.Same(Resources.Load("PlayerTextures/Iran 0"), Game.Skin(shooter.baldShooterTexture));
+	}
+
+	[Fact]
+	public void WinningTheSixteenthMatchOfTheCupOfAsiaShowsTheChampions() {
+		Shooter shooter = Game.Match("AsianCupMode", "ShooterMode");
+		for (int i = 0; i < 16; i++) {
+			shooter.playerScore = 5;
+			shooter.playerShootTimes = 5;
+			Game.Play("wait 0.02");
+		}
+		Assert.Equal("Congratulations \nCup of Asia \nChampions!", shooter.title.text);
+		Assert.Equal("Matches Won: 16", shooter.rounds1.text);
+		Assert.True(shooter.asianGameScores[15].activeInHierarchy);
+		Game.Play("wait 2");
+		Assert.Contains("[animator] GameOver: IsCelebrations", Engine.log);
+	}
+
+	[Fact]
+	public void TheKickThePostOnceAShotTheBarAndTheKeeperSound() {
+		Shooter shooter = Game.Match("WorldCupMode", "GoalkeeperMode");
+		Game.Play(Tap, "wait 1.6");
+		Assert.DoesNotContain("[sound] Kick", Engine.log);
+		Game.Play("wait 0.2");
+		Assert.Contains("[sound] Kick", Engine.log);
+
+		GameObject ball = shooter.gameObject;
+		ball.SendMessage("OnCollisionEnter", new Collision(shooter.goalpost));
+		ball.SendMessage("OnCollisionEnter", new Collision(shooter.goalpost));
+		Assert.Single(Engine.log.FindAll(l => l == "[sound] Ball"));
+		ball.SendMessage("OnTriggerEnter", ball.GetComponent<BallFlight>().bar);
+		shooter.goalkeeper.SendMessage("OnCollisionEnter", new Collision(ball));
+		Assert.Contains("[sound] Goalpost", Engine.log);
+		Assert.Contains("[sound] Keeper", Engine.log);
+	}
+
+	[Fact]
+	public void GoToMainMenuLoadsLevelZeroFiveSecondsLater() {
+		Game.Match("WorldCupMode", "ShooterMode");
+		Game.Play("click GoToMainMenu", "wait 4.9");
+		Assert.Null(Object.FindObjectOfType<Splash>());
+		Game.Play("wait 0.2");
+		Assert.NotNull(Object.FindObjectOfType<Splash>());
+	}
+}
