@@ -78,9 +78,8 @@ public class CountryManager : MonoBehaviour
 	}
 	private void RandomlySetHair(GameObject shooterHair, GameObject goalkeeperHair)
 	{
-		// The upper bound is exclusive, so chance runs from 1 to 5 and the chance == 6 branch is
-		// never taken.
-		int chance = UnityEngine.Random.Range (1, 6);
+		// The upper bound is exclusive, so chance runs from 1 to 6.
+		int chance = UnityEngine.Random.Range (1, 7);
 
 		if (chance == 1 || chance == 2)
 		{
@@ -105,9 +104,7 @@ public class CountryManager : MonoBehaviour
 	}	
 
 	/// <summary>
-	/// Sets skin textures for both players of the match at index. In Shooter mode the Africa checks
-	/// read the tournament's own lists, while the Asia and Europe checks always read the world cup
-	/// lists.
+	/// Sets skin textures for both players of the match at index, from the chosen tournament's lists.
 	/// </summary>
 	public void SetSkinTexturesOnOrder(GameObject shooterSkinMat, GameObject goalkeeperSkinMat, int index)
     {
@@ -116,10 +113,10 @@ public class CountryManager : MonoBehaviour
         {
             bool isShooterContinentAfrica = ModeSelection.chosenPlayMode == "International Cup" ? this.StringInStringArray(africanTeams.ToArray(), shooterAutoWorldCupNames[index]) : this.StringInStringArray(africanTeams.ToArray(), shooterAutoAsianCupNames[index]);
             bool isGoalkeeperContinentAfrica = ModeSelection.chosenPlayMode == "International Cup" ? this.StringInStringArray(africanTeams.ToArray(), goalkeeperAutoWorldCupNames[index]) : this.StringInStringArray(africanTeams.ToArray(), goalkeeperAutoAsianCupNames[index]);
-            bool isShooterContinentAsia = ModeSelection.chosenPlayMode == "International Cup" ? this.StringInStringArray(ChineseTeams.ToArray(), shooterAutoWorldCupNames[index]) : this.StringInStringArray(ChineseTeams.ToArray(), shooterAutoWorldCupNames[index]);
-            bool isGoalkeeperContinentAsia = ModeSelection.chosenPlayMode == "International Cup" ? this.StringInStringArray(ChineseTeams.ToArray(), goalkeeperAutoWorldCupNames[index]) : this.StringInStringArray(ChineseTeams.ToArray(), goalkeeperAutoWorldCupNames[index]);
-            bool isShooterContinentEurope = ModeSelection.chosenPlayMode == "International Cup" ? this.StringInStringArray(latinTeams.ToArray(), shooterAutoWorldCupNames[index]) : this.StringInStringArray(latinTeams.ToArray(), shooterAutoWorldCupNames[index]);
-            bool isGoalkeeperContinentEurope = ModeSelection.chosenPlayMode == "International Cup" ? this.StringInStringArray(latinTeams.ToArray(), goalkeeperAutoWorldCupNames[index]) : this.StringInStringArray(latinTeams.ToArray(), goalkeeperAutoWorldCupNames[index]);
+            bool isShooterContinentAsia = ModeSelection.chosenPlayMode == "International Cup" ? this.StringInStringArray(ChineseTeams.ToArray(), shooterAutoWorldCupNames[index]) : this.StringInStringArray(ChineseTeams.ToArray(), shooterAutoAsianCupNames[index]);
+            bool isGoalkeeperContinentAsia = ModeSelection.chosenPlayMode == "International Cup" ? this.StringInStringArray(ChineseTeams.ToArray(), goalkeeperAutoWorldCupNames[index]) : this.StringInStringArray(ChineseTeams.ToArray(), goalkeeperAutoAsianCupNames[index]);
+            bool isShooterContinentEurope = ModeSelection.chosenPlayMode == "International Cup" ? this.StringInStringArray(latinTeams.ToArray(), shooterAutoWorldCupNames[index]) : this.StringInStringArray(latinTeams.ToArray(), shooterAutoAsianCupNames[index]);
+            bool isGoalkeeperContinentEurope = ModeSelection.chosenPlayMode == "International Cup" ? this.StringInStringArray(latinTeams.ToArray(), goalkeeperAutoWorldCupNames[index]) : this.StringInStringArray(latinTeams.ToArray(), goalkeeperAutoAsianCupNames[index]);
 
             // Order matters: a team listed in more than one group takes the first match, so Africa
             // wins over Asia, and Asia over the latin list.
@@ -159,14 +156,12 @@ public class CountryManager : MonoBehaviour
         }
         else if (ModeSelection.chosenPlayerMode == "Goalkeeper")
         {
-            // In Goalkeeper mode both branches of every conditional read the world cup AsKeeper
-            // lists, so the tournament choice has no effect here.
-            bool isShooterContinentAfrica = ModeSelection.chosenPlayMode == "International Cup" ? this.StringInStringArray(africanTeams.ToArray(), shooterAutoWorldCupNamesAsKeeper[index]) : this.StringInStringArray(africanTeams.ToArray(), shooterAutoWorldCupNamesAsKeeper[index]);
-            bool isGoalkeeperContinentAfrica = ModeSelection.chosenPlayMode == "International Cup" ? this.StringInStringArray(africanTeams.ToArray(), goalkeeperAutoWorldCupNamesAsKeeper[index]) : this.StringInStringArray(africanTeams.ToArray(), goalkeeperAutoWorldCupNamesAsKeeper[index]);
-            bool isShooterContinentAsia = ModeSelection.chosenPlayMode == "International Cup" ? this.StringInStringArray(ChineseTeams.ToArray(), shooterAutoWorldCupNamesAsKeeper[index]) : this.StringInStringArray(ChineseTeams.ToArray(), shooterAutoWorldCupNamesAsKeeper[index]);
-            bool isGoalkeeperContinentAsia = ModeSelection.chosenPlayMode == "International Cup" ? this.StringInStringArray(ChineseTeams.ToArray(), goalkeeperAutoWorldCupNamesAsKeeper[index]) : this.StringInStringArray(ChineseTeams.ToArray(), goalkeeperAutoWorldCupNamesAsKeeper[index]);
-            bool isShooterContinentEurope = ModeSelection.chosenPlayMode == "International Cup" ? this.StringInStringArray(latinTeams.ToArray(), shooterAutoWorldCupNamesAsKeeper[index]) : this.StringInStringArray(latinTeams.ToArray(), shooterAutoWorldCupNamesAsKeeper[index]);
-            bool isGoalkeeperContinentEurope = ModeSelection.chosenPlayMode == "International Cup" ? this.StringInStringArray(latinTeams.ToArray(), goalkeeperAutoWorldCupNamesAsKeeper[index]) : this.StringInStringArray(latinTeams.ToArray(), goalkeeperAutoWorldCupNamesAsKeeper[index]);
+            bool isShooterContinentAfrica = ModeSelection.chosenPlayMode == "International Cup" ? this.StringInStringArray(africanTeams.ToArray(), shooterAutoWorldCupNamesAsKeeper[index]) : this.StringInStringArray(africanTeams.ToArray(), shooterAutoAsianCupNamesAsKeeper[index]);
+            bool isGoalkeeperContinentAfrica = ModeSelection.chosenPlayMode == "International Cup" ? this.StringInStringArray(africanTeams.ToArray(), goalkeeperAutoWorldCupNamesAsKeeper[index]) : this.StringInStringArray(africanTeams.ToArray(), goalkeeperAutoAsianCupNamesAsKeeper[index]);
+            bool isShooterContinentAsia = ModeSelection.chosenPlayMode == "International Cup" ? this.StringInStringArray(ChineseTeams.ToArray(), shooterAutoWorldCupNamesAsKeeper[index]) : this.StringInStringArray(ChineseTeams.ToArray(), shooterAutoAsianCupNamesAsKeeper[index]);
+            bool isGoalkeeperContinentAsia = ModeSelection.chosenPlayMode == "International Cup" ? this.StringInStringArray(ChineseTeams.ToArray(), goalkeeperAutoWorldCupNamesAsKeeper[index]) : this.StringInStringArray(ChineseTeams.ToArray(), goalkeeperAutoAsianCupNamesAsKeeper[index]);
+            bool isShooterContinentEurope = ModeSelection.chosenPlayMode == "International Cup" ? this.StringInStringArray(latinTeams.ToArray(), shooterAutoWorldCupNamesAsKeeper[index]) : this.StringInStringArray(latinTeams.ToArray(), shooterAutoAsianCupNamesAsKeeper[index]);
+            bool isGoalkeeperContinentEurope = ModeSelection.chosenPlayMode == "International Cup" ? this.StringInStringArray(latinTeams.ToArray(), goalkeeperAutoWorldCupNamesAsKeeper[index]) : this.StringInStringArray(latinTeams.ToArray(), goalkeeperAutoAsianCupNamesAsKeeper[index]);
 
             if (isShooterContinentAfrica)
             {

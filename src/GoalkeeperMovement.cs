@@ -47,7 +47,7 @@ public class GoalkeeperMovement : MonoBehaviour {
 		if (_isKicked)
 		{
 			//random number generator
-			int dive = (int)Random.Range(1.0f, 9.0f);
+			int dive = Random.Range(1, 10);
 			switch (dive) {
 				case 1:
 					GetComponent<Animation>().CrossFade("LeftCornerDive");

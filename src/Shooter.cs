@@ -209,7 +209,7 @@ public class Shooter : MonoBehaviour {
 			}
 
 			// reset globals & start new match
-			if (ModeSelection.chosenPlayerMode == "Goalkeeper") {
+			else if (ModeSelection.chosenPlayerMode == "Goalkeeper") {
 
 				_gamesScored++;
 				if (ModeSelection.chosenPlayMode == "International Cup") {

@@ -90,6 +90,7 @@ public class MatchTests {
 		Assert.Equal("Shoots Saved: 2", shooter.goals.text);
 		Assert.Contains("[animator] GameOver: IsGameOver", Engine.log);
 		Assert.DoesNotContain("[animator] GameOver: IsCelebrations", Engine.log);
+		Assert.False(shooter.gameScores[0].activeInHierarchy);
 	}
 
 	[Fact]
@@ -144,5 +145,47 @@ public class MatchTests {
 		Assert.Null(Object.FindObjectOfType<Splash>());
 		Game.Play("wait 0.2");
 		Assert.NotNull(Object.FindObjectOfType<Splash>());
+	}
+
+	[Fact]
+	public void TheRigSitsAtItsParentsOriginUnrotatedAfterAFrame() {
+		Game.Match("WorldCupMode", "ShooterMode");
+		Transform rig = Object.FindObjectOfType<RiggerFix>().transform;
+		Assert.Equal(Vector3.zero, rig.localPosition);
+		Assert.Equal(Quaternion.identity, rig.localRotation);
+	}
+
+	[Theory]
+	[InlineData("ShooterMode")]
+	[InlineData("GoalkeeperMode")]
+	public void AnAsianOrderMatchOfChineseTeamsGetsTheAsianSkinOnBothPlayers(string role) {
+		Shooter shooter = Game.Match("AsianCupMode", role, start: "StartOrderGame");
+		Texture asian = shooter.countryManager.asianSkinTexture;
+		Assert.Same(asian, Game.Skin(shooter.skinShooterTexture));
+		Assert.Same(asian, Game.Skin(shooter.skinGoalkeeperTexture));
+	}
+
+	[Fact]
+	public void RandomHairHidesTheShootersHairSometimes() {
+		Shooter shooter = Game.Match("WorldCupMode", "ShooterMode");
+		bool hidden = false;
+		for (int i = 0; i < 40; i++) {
+			shooter.countryManager.SetHairColorTexture(shooter.shooterHairTexture, shooter.goalkeeperHairTexture);
+			hidden |= !shooter.shooterHairTexture.activeInHierarchy;
+		}
+		Assert.True(hidden);
+	}
+
+	[Fact]
+	public void TheOpponentKeeperPlaysEachOfItsNineClips() {
+		Shooter shooter = Game.Match("WorldCupMode", "ShooterMode");
+		Animation keeper = shooter.goalkeeper.GetComponent<Animation>();
+		HashSet<string> clips = new HashSet<string>();
+		for (int i = 0; i < 200; i++) {
+			shooter.isKickedPlayer = true;
+			Game.Play("wait 0.02");
+			clips.Add(keeper.playing);
+		}
+		Assert.Equal(9, clips.Count);
 	}
 }
