@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class MatchTests {
@@ -46,7 +47,7 @@ public class MatchTests {
 	public void FiveGoalsWinTheMatchAndLoadTheNextOpponent() {
 		Shooter shooter = Game.Match("WorldCupMode", "ShooterMode", seed: 14);  // under this seed the keeper guesses wrong five times
 		Game.Play(KickUpLeft, "wait 7.5");
-		Assert.Same(shooter.greenBall, shooter.scores[0].GetComponent<UnityEngine.UI.RawImage>().texture);
+		Assert.Same(shooter.greenBall, shooter.scores[0].GetComponent<RawImage>().texture);
 		for (int i = 1; i < 5; i++) {
 			Game.Play(KickUpLeft, "wait 7.5");
 		}
@@ -61,7 +62,7 @@ public class MatchTests {
 	public void AMissEndsTheRunWithTheGameOverScreen() {
 		Shooter shooter = Game.Match("WorldCupMode", "ShooterMode");
 		Game.Play(KickWide, "wait 7.5");
-		Assert.Same(shooter.orangeBall, shooter.scores[0].GetComponent<UnityEngine.UI.RawImage>().texture);
+		Assert.Same(shooter.orangeBall, shooter.scores[0].GetComponent<RawImage>().texture);
 		Assert.Equal("Matches Won: 0", shooter.rounds.text);
 		Game.Play("wait 2");
 		Assert.Contains("[animator] GameOver: IsGameOver", Engine.log);
