@@ -56,8 +56,6 @@ public class CountryManager : MonoBehaviour
 	/// </summary>
 	public void SetHairColorTexture(GameObject shooterHair, GameObject goalkeeperHair)
 	{
-		// RandomlySetHair dereferences both arguments without a null check, so a null hair object
-		// throws here before the checks below are reached.
 		RandomlySetHair (shooterHair, goalkeeperHair);
 
 		Texture tempHairColor;
@@ -83,22 +81,22 @@ public class CountryManager : MonoBehaviour
 
 		if (chance == 1 || chance == 2)
 		{
-			if (!shooterHair.activeInHierarchy)
+			if (shooterHair != null && !shooterHair.activeInHierarchy)
 				shooterHair.SetActive (true);
 		}
 		else if (chance == 3)
 		{
-			if (goalkeeperHair.activeInHierarchy)
+			if (goalkeeperHair != null && goalkeeperHair.activeInHierarchy)
 				goalkeeperHair.SetActive (false);
 		}
 		else if (chance == 4 || chance == 5)
 		{
-			if (!goalkeeperHair.activeInHierarchy)
+			if (goalkeeperHair != null && !goalkeeperHair.activeInHierarchy)
 				goalkeeperHair.SetActive (true);
 		}
 		else if (chance == 6)
 		{
-			if (shooterHair.activeInHierarchy)
+			if (shooterHair != null && shooterHair.activeInHierarchy)
 				shooterHair.SetActive (false);
 		}
 	}	

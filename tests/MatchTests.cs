@@ -167,12 +167,13 @@ public class MatchTests {
 	}
 
 	[Fact]
-	public void RandomHairHidesTheShootersHairSometimes() {
+	public void RandomHairHidesTheShootersHairSometimesAndSkipsAMissingOne() {
 		Shooter shooter = Game.Match("WorldCupMode", "ShooterMode");
 		bool hidden = false;
 		for (int i = 0; i < 40; i++) {
 			shooter.countryManager.SetHairColorTexture(shooter.shooterHairTexture, shooter.goalkeeperHairTexture);
 			hidden |= !shooter.shooterHairTexture.activeInHierarchy;
+			shooter.countryManager.SetHairColorTexture(null, shooter.goalkeeperHairTexture);
 		}
 		Assert.True(hidden);
 	}
