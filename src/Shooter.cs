@@ -152,8 +152,8 @@ public class Shooter : MonoBehaviour {
 
 					title.text = "Congratulations \nInternational Cup \nChampions!";
 
-                    rounds.text = "Matches Won: " + _wins.ToString();
-					goals.text = "Shoots Scored: " + _totalGoals.ToString();
+                    rounds1.text = "Matches Won: " + _wins.ToString();
+					goals1.text = "Shoots Scored: " + _totalGoals.ToString();
 
                     StartCoroutine(Celebration());
 
@@ -173,14 +173,14 @@ public class Shooter : MonoBehaviour {
 
 				// Only the goalkeeper is reloaded here, because in shooter mode the opponent is
 				// the goalkeeper.
-				if (TeamSelection.countryMode == 0) {
+				if (TeamSelection.countryMode == 0 && !_isGameOver) {
 					string countryTextureName = ModeSelection.chosenPlayMode == "International Cup" ? teamManager.teamWorldCupNames[_textureCounterGoalkeeper] : teamManager.teamAsianCupNames[_textureCounterGoalkeeper];
 				
 					countryManager.SetTeamFlag(_normalIndex);
 					countryManager.SetSkinTexturesOnNormal(skinGoalkeeperTexture, countryTextureName);
 					countryManager.AssignTextureToGoalkeeper(baldGoalkeeperTexture, countryTextureName);
 
-				} else if (TeamSelection.countryMode == 1) {
+				} else if (TeamSelection.countryMode == 1 && !_isGameOver) {
 					countryManager.SetOrderTeamFlag(_orderIndex);			
 					countryManager.SetSkinTexturesOnOrder(skinShooterTexture, skinGoalkeeperTexture, _orderIndex);
 					countryManager.SetOrderTextures(baldShooterTexture, baldGoalkeeperTexture, _orderIndex, _textureCounter);
@@ -259,17 +259,17 @@ public class Shooter : MonoBehaviour {
                     StartCoroutine(Celebration());
 				}
 
-				if (TeamSelection.countryMode == 0) {
+				if (TeamSelection.countryMode == 0 && !_isGameOver) {
 					string countryTextureName = ModeSelection.chosenPlayMode == "International Cup" ? teamManager.teamWorldCupNames[_textureCounterGoalkeeper] : teamManager.teamAsianCupNames[_textureCounterGoalkeeper];
 				
 					countryManager.SetTeamFlag(_normalIndex);
 					// In goalkeeper mode the opponent is the shooter, so the shooter's skin and
 					// look are the ones reloaded.
 					countryManager.SetSkinTexturesOnNormal(skinShooterTexture, countryTextureName);
-					countryManager.AssignTextureToGoalkeeper(baldGoalkeeperTexture, countryTextureName);
+					countryManager.AssignTextureToGoalkeeper(baldGoalkeeperTexture, TeamSelection.countryName);
 					countryManager.AssignTextureToShooter(baldShooterTexture, countryTextureName, _textureCounter);
 
-				} else if (TeamSelection.countryMode == 1) {
+				} else if (TeamSelection.countryMode == 1 && !_isGameOver) {
 					countryManager.SetOrderTeamFlag(_orderIndex);			
 					countryManager.SetSkinTexturesOnOrder(skinShooterTexture, skinGoalkeeperTexture, _orderIndex);
 					countryManager.SetOrderTextures(baldShooterTexture, baldGoalkeeperTexture, _orderIndex, _textureCounter);
@@ -295,8 +295,8 @@ public class Shooter : MonoBehaviour {
             StartCoroutine(GameOver());
 		}
 
-		// _returned stays false while a kicked ball is in flight, which blocks new input until
-		// ReturnBall resets the ball.
+		// _returned stays false from a kick until ReturnBall resets the ball, which blocks new
+		// input meanwhile.
 		if (_returned) {
 			Shooting();
 		}
@@ -355,6 +355,7 @@ public class Shooter : MonoBehaviour {
 				// flight.
 				if (Input.GetMouseButtonUp(0) && canShoot) {
 					shooter.GetComponent<Animation>().CrossFade("shhoter");
+					canShoot = false;
 					StartCoroutine(DelayAdd());
 				}
                 break;
@@ -374,6 +375,7 @@ public class Shooter : MonoBehaviour {
 
 		if (absXPos > _dragDistance || absYPos > _dragDistance) {
 			shooter.GetComponent<Animation>().CrossFade("shhoter");
+			_returned = false;
 			
 			yield return new WaitForSeconds(2);
 

@@ -46,7 +46,8 @@ public class MatchTests {
 	[Fact]
 	public void FiveGoalsWinTheMatchAndLoadTheNextOpponent() {
 		Shooter shooter = Game.Match("WorldCupMode", "ShooterMode", seed: 14);  // under this seed the keeper guesses wrong five times
-		Game.Play(KickUpLeft, "wait 7.5");
+		Game.Play(KickUpLeft, "wait 0.5", KickUpLeft, "wait 7");
+		Assert.Equal(1, shooter.playerShootTimes);
 		Assert.Same(shooter.greenBall, shooter.scores[0].GetComponent<RawImage>().texture);
 		for (int i = 1; i < 5; i++) {
 			Game.Play(KickUpLeft, "wait 7.5");
@@ -79,10 +80,11 @@ public class MatchTests {
 	[Fact]
 	public void AsGoalkeeperThreeGoalsEndTheRunWithTheSavesShownAndNoMatchWon() {
 		Shooter shooter = Game.Match("WorldCupMode", "GoalkeeperMode");  // under seed 1 the opponent scores 3 of 5
-		Game.Play("swipe 540 900 300 900", "wait 1.6");
+		Game.Play("swipe 540 900 300 900", "wait 0.5", Tap, "wait 1.06");
 		Assert.Contains("[animation] Keeper: LeftMiddleDive", Engine.log);
 		Assert.DoesNotContain("[sound] Kick", Engine.log);
-		Game.Play("wait 5.3");
+		Game.Play("wait 5.8");
+		Assert.Equal(1, shooter.playerShootTimes);
 		for (int i = 1; i < 5; i++) {
 			Game.Play(Tap, "wait 7");
 		}
@@ -104,19 +106,22 @@ public class MatchTests {
 		Assert.Equal(0, shooter.playerShootTimes);
 		Assert.Equal("Iran", shooter.countryManager.rightTeamName.text);
 		Assert.Same(Resources.Load("PlayerTextures/Iran 0"), Game.Skin(shooter.baldShooterTexture));
+		Assert.Same(Resources.Load("GoalkeeperTextures/Saudi ArabiaG"), Game.Skin(shooter.baldGoalkeeperTexture));
 	}
 
-	[Fact]
-	public void WinningTheSixteenthMatchOfTheCupOfAsiaShowsTheChampions() {
-		Shooter shooter = Game.Match("AsianCupMode", "ShooterMode");
-		for (int i = 0; i < 16; i++) {
+	[Theory]
+	[InlineData("AsianCupMode", "Cup of Asia", 16)]
+	[InlineData("WorldCupMode", "International Cup", 32)]
+	public void WinningTheLastMatchOfTheCupShowsTheChampionsAndTheirTotals(string mode, string cup, int matches) {
+		Shooter shooter = Game.Match(mode, "ShooterMode");
+		for (int i = 0; i < matches; i++) {
 			shooter.playerScore = 5;
 			shooter.playerShootTimes = 5;
 			Game.Play("wait 0.02");
 		}
-		Assert.Equal("Congratulations \nCup of Asia \nChampions!", shooter.title.text);
-		Assert.Equal("Matches Won: 16", shooter.rounds1.text);
-		Assert.True(shooter.asianGameScores[15].activeInHierarchy);
+		Assert.Equal("Congratulations \n" + cup + " \nChampions!", shooter.title.text);
+		Assert.Equal("Matches Won: " + matches, shooter.rounds1.text);
+		Assert.True((matches == 16 ? shooter.asianGameScores : shooter.gameScores)[matches - 1].activeInHierarchy);
 		Game.Play("wait 2");
 		Assert.Contains("[animator] GameOver: IsCelebrations", Engine.log);
 	}
