@@ -84,7 +84,7 @@ public class Shooter : MonoBehaviour {
 
 		countryManager.SetHairColorTexture(shooterHairTexture, goalkeeperHairTexture);
 
-		if (TeamSelection.countryMode == 0) {
+		if (TeamSelection.countryMode == ModeSelection.CountryMode.NORMAL_START) {
 			string teamCountryName = ModeSelection.chosenPlayMode == "International Cup" ? 
 				teamManager.teamWorldCupNames[_textureCounterGoalkeeper] : teamManager.teamAsianCupNames[_textureCounterGoalkeeper];
 			
@@ -101,7 +101,7 @@ public class Shooter : MonoBehaviour {
 			countryManager.SetTeamFlag(_normalIndex);
 			SetPlayerModeTexturesOnStart();
 			
-		} else if (TeamSelection.countryMode == 1) {
+		} else if (TeamSelection.countryMode == ModeSelection.CountryMode.ORDER_START) {
 			// Order mode starts at index 0 and counts up instead.
 			countryManager.SetOrderTeamFlag(_orderIndex);			
 			countryManager.SetSkinTexturesOnOrder(skinShooterTexture, skinGoalkeeperTexture, _orderIndex);
@@ -173,14 +173,14 @@ public class Shooter : MonoBehaviour {
 
 				// Only the goalkeeper is reloaded here, because in shooter mode the opponent is
 				// the goalkeeper.
-				if (TeamSelection.countryMode == 0 && !_isGameOver) {
+				if (TeamSelection.countryMode == ModeSelection.CountryMode.NORMAL_START && !_isGameOver) {
 					string countryTextureName = ModeSelection.chosenPlayMode == "International Cup" ? teamManager.teamWorldCupNames[_textureCounterGoalkeeper] : teamManager.teamAsianCupNames[_textureCounterGoalkeeper];
 				
 					countryManager.SetTeamFlag(_normalIndex);
 					countryManager.SetSkinTexturesOnNormal(skinGoalkeeperTexture, countryTextureName);
 					countryManager.AssignTextureToGoalkeeper(baldGoalkeeperTexture, countryTextureName);
 
-				} else if (TeamSelection.countryMode == 1 && !_isGameOver) {
+				} else if (TeamSelection.countryMode == ModeSelection.CountryMode.ORDER_START && !_isGameOver) {
 					countryManager.SetOrderTeamFlag(_orderIndex);			
 					countryManager.SetSkinTexturesOnOrder(skinShooterTexture, skinGoalkeeperTexture, _orderIndex);
 					countryManager.SetOrderTextures(baldShooterTexture, baldGoalkeeperTexture, _orderIndex, _textureCounter);
@@ -259,7 +259,7 @@ public class Shooter : MonoBehaviour {
                     StartCoroutine(Celebration());
 				}
 
-				if (TeamSelection.countryMode == 0 && !_isGameOver) {
+				if (TeamSelection.countryMode == ModeSelection.CountryMode.NORMAL_START && !_isGameOver) {
 					string countryTextureName = ModeSelection.chosenPlayMode == "International Cup" ? teamManager.teamWorldCupNames[_textureCounterGoalkeeper] : teamManager.teamAsianCupNames[_textureCounterGoalkeeper];
 				
 					countryManager.SetTeamFlag(_normalIndex);
@@ -269,7 +269,7 @@ public class Shooter : MonoBehaviour {
 					countryManager.AssignTextureToGoalkeeper(baldGoalkeeperTexture, TeamSelection.countryName);
 					countryManager.AssignTextureToShooter(baldShooterTexture, countryTextureName, _textureCounter);
 
-				} else if (TeamSelection.countryMode == 1 && !_isGameOver) {
+				} else if (TeamSelection.countryMode == ModeSelection.CountryMode.ORDER_START && !_isGameOver) {
 					countryManager.SetOrderTeamFlag(_orderIndex);			
 					countryManager.SetSkinTexturesOnOrder(skinShooterTexture, skinGoalkeeperTexture, _orderIndex);
 					countryManager.SetOrderTextures(baldShooterTexture, baldGoalkeeperTexture, _orderIndex, _textureCounter);
@@ -475,7 +475,7 @@ public class Shooter : MonoBehaviour {
 			_textureCounter = 0;
 		}
 		
-		if (TeamSelection.countryMode == 0) {
+		if (TeamSelection.countryMode == ModeSelection.CountryMode.NORMAL_START) {
 
 			string opponent = ModeSelection.chosenPlayMode == "International Cup" ? teamManager.teamWorldCupNames[_textureCounterGoalkeeper] : teamManager.teamAsianCupNames[_textureCounterGoalkeeper];
 			
@@ -485,7 +485,7 @@ public class Shooter : MonoBehaviour {
 				countryManager.AssignTextureToShooter(baldShooterTexture, opponent, _textureCounter);
 			}
 			
-		} else if (TeamSelection.countryMode == 1) {
+		} else if (TeamSelection.countryMode == ModeSelection.CountryMode.ORDER_START) {
 			
 			countryManager.SetOrderTextures(baldShooterTexture, baldGoalkeeperTexture, _orderIndex, _textureCounter);
 		}

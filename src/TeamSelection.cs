@@ -56,7 +56,7 @@ public class TeamSelection : MonoBehaviour {
 
 	public void StartGame() {
 
-		countryMode = 0;
+		countryMode = ModeSelection.CountryMode.NORMAL_START;
 		// The displayed team name is reused later as the lookup key for textures.
 		countryName = flagName.text;
 
@@ -68,7 +68,7 @@ public class TeamSelection : MonoBehaviour {
 
 	public void StartOrderGame() {
 
-		countryMode = 1;
+		countryMode = ModeSelection.CountryMode.ORDER_START;
 
         loadingPanel.SetActive(true);
         _videoManager.ShowVideoAd();
