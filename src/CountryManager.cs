@@ -58,20 +58,16 @@ public class CountryManager : MonoBehaviour
 	{
 		RandomlySetHair (shooterHair, goalkeeperHair);
 
-		Texture tempHairColor;
-
 		if (shooterHair != null)
 		{
 			// The int overload of Random.Range excludes its upper bound, so every index from 0 to
 			// Count - 1 can be chosen.
-			tempHairColor = hairTextures[UnityEngine.Random.Range(0, hairTextures.Count)];
-			shooterHair.GetComponent<Renderer>().material.mainTexture = tempHairColor;
+			shooterHair.GetComponent<Renderer>().material.mainTexture = hairTextures[UnityEngine.Random.Range(0, hairTextures.Count)];
 		}
 
 		if (goalkeeperHair != null)
 		{
-			tempHairColor = hairTextures[UnityEngine.Random.Range(0, hairTextures.Count)];
-			goalkeeperHair.GetComponent<Renderer>().material.mainTexture = tempHairColor;
+			goalkeeperHair.GetComponent<Renderer>().material.mainTexture = hairTextures[UnityEngine.Random.Range(0, hairTextures.Count)];
 		}
 	}
 	private void RandomlySetHair(GameObject shooterHair, GameObject goalkeeperHair)
@@ -377,7 +373,7 @@ public class CountryManager : MonoBehaviour
 			string shooterTexturePath = "PlayerTextures/"+shooterCountry+" "+index.ToString();
 			// Writing to sharedMaterial changes every renderer that uses that material, not only
 			// this object. A missing resource assigns null.
-			playerTexture.GetComponent<Renderer>().sharedMaterial.mainTexture = (Texture)Resources.Load(shooterTexturePath) as Texture;
+			playerTexture.GetComponent<Renderer>().sharedMaterial.mainTexture = Resources.Load(shooterTexturePath) as Texture;
 		}
 	}
 
@@ -387,7 +383,7 @@ public class CountryManager : MonoBehaviour
 		{
 			// Example: "Brazil" loads "GoalkeeperTextures/BrazilG".
 			string goalkeeperTexturePath = "GoalkeeperTextures/"+goalkeeperCountry+"G";
-			playerTexture.GetComponent<Renderer>().sharedMaterial.mainTexture = (Texture)Resources.Load(goalkeeperTexturePath) as Texture;
+			playerTexture.GetComponent<Renderer>().sharedMaterial.mainTexture = Resources.Load(goalkeeperTexturePath) as Texture;
 		}
 	}
 

@@ -86,7 +86,7 @@ public class GoalkeeperMovement : MonoBehaviour {
 	{
 		// Resets the keeper to a fixed point and returns it to the idle animation between kicks.
 		transform.position = new Vector3(0, 0, -210);	
-		((Component)transform).GetComponent<Animation>().CrossFade("idle");
+		transform.GetComponent<Animation>().CrossFade("idle");
 	}
 
 	//player controlled goalie for dive die

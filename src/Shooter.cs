@@ -166,7 +166,7 @@ public class Shooter : MonoBehaviour {
 					title.text = "Congratulations \nCup of Asia \nChampions!";
 	
                     rounds1.text = "Matches Won: " + _wins.ToString();
-					goals1.text = "Shoots Scored: " + _totalGoals.ToString();;
+					goals1.text = "Shoots Scored: " + _totalGoals.ToString();
 
                     StartCoroutine(Celebration());
 				}
@@ -254,7 +254,7 @@ public class Shooter : MonoBehaviour {
 					title.text = "Congratulations \nCup of Asia \nChampions!";
 					
                     rounds1.text = "Matches Won: " + _wins.ToString();
-					goals1.text = "Shoots Saved: " + _totalMissed.ToString();;
+					goals1.text = "Shoots Saved: " + _totalMissed.ToString();
 
                     StartCoroutine(Celebration());
 				}
