@@ -96,10 +96,8 @@ public class GoalkeeperMovement : MonoBehaviour {
 
 		if (Input.GetMouseButtonDown(0))
 		{
-			// The press position is stored in _lastPos. Defend then overwrites _firstPos with the
-			// release position, so the two names are reversed in meaning.
-			_firstPos = pos;
 			_lastPos = pos;
+			_firstPos = pos;
 		}
 
 		if(Input.GetMouseButtonUp(0))
@@ -111,23 +109,22 @@ public class GoalkeeperMovement : MonoBehaviour {
 	private void Defend()
 	{
 		//get the distance you drag with finger
-		_firstPos = Input.mousePosition;
+		_lastPos = Input.mousePosition;
 
-		float posX = Mathf.Abs(_lastPos.x - _firstPos.x); // dragging on x-axis
-		float posY = Mathf.Abs(_lastPos.y - _firstPos.y); // dragging on y-axis
+		float posX = Mathf.Abs(_firstPos.x - _lastPos.x); // dragging on x-axis
+		float posY = Mathf.Abs(_firstPos.y - _lastPos.y); // dragging on y-axis
 
 		//It prevents weird diving
 		if (posX > _dragDistance || posY > _dragDistance) // building the threshold for dragging to start
 		{
 			if (posX > posY) // left or right dive?
 			{
-				// Here _lastPos is the press point, so a swipe toward lower x plays
-				// LeftMiddleDive.
-				if (_lastPos.x > _firstPos.x) // point X increases drag
+				// A swipe toward lower x plays LeftMiddleDive.
+				if (_firstPos.x > _lastPos.x) // point X increases drag
 				{
 					GetComponent<Animation>().Play("LeftMiddleDive");
 				}
-				else if (_lastPos.x < _firstPos.x) // point X decreases
+				else if (_firstPos.x < _lastPos.x) // point X decreases
 				{
 					GetComponent<Animation>().Play("RightMiddleDive");
 				}
@@ -136,7 +133,7 @@ public class GoalkeeperMovement : MonoBehaviour {
 			{
 				// Only an upward swipe jumps. A downward swipe that is mostly vertical does
 				// nothing.
-				if (_lastPos.y < _firstPos.y) // drag on y-axis decreases
+				if (_firstPos.y < _lastPos.y) // drag on y-axis decreases
 				{
 					GetComponent<Animation>().Play("TopJump");
 				}
