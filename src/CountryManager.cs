@@ -109,8 +109,8 @@ public class CountryManager : MonoBehaviour
             bool isGoalkeeperContinentAfrica = ModeSelection.chosenPlayMode == "International Cup" ? this.StringInStringArray(africanTeams.ToArray(), goalkeeperAutoWorldCupNames[index]) : this.StringInStringArray(africanTeams.ToArray(), goalkeeperAutoAsianCupNames[index]);
             bool isShooterContinentAsia = ModeSelection.chosenPlayMode == "International Cup" ? this.StringInStringArray(ChineseTeams.ToArray(), shooterAutoWorldCupNames[index]) : this.StringInStringArray(ChineseTeams.ToArray(), shooterAutoAsianCupNames[index]);
             bool isGoalkeeperContinentAsia = ModeSelection.chosenPlayMode == "International Cup" ? this.StringInStringArray(ChineseTeams.ToArray(), goalkeeperAutoWorldCupNames[index]) : this.StringInStringArray(ChineseTeams.ToArray(), goalkeeperAutoAsianCupNames[index]);
-            bool isShooterContinentEurope = ModeSelection.chosenPlayMode == "International Cup" ? this.StringInStringArray(latinTeams.ToArray(), shooterAutoWorldCupNames[index]) : this.StringInStringArray(latinTeams.ToArray(), shooterAutoAsianCupNames[index]);
-            bool isGoalkeeperContinentEurope = ModeSelection.chosenPlayMode == "International Cup" ? this.StringInStringArray(latinTeams.ToArray(), goalkeeperAutoWorldCupNames[index]) : this.StringInStringArray(latinTeams.ToArray(), goalkeeperAutoAsianCupNames[index]);
+            bool isShooterContinentLatin = ModeSelection.chosenPlayMode == "International Cup" ? this.StringInStringArray(latinTeams.ToArray(), shooterAutoWorldCupNames[index]) : this.StringInStringArray(latinTeams.ToArray(), shooterAutoAsianCupNames[index]);
+            bool isGoalkeeperContinentLatin = ModeSelection.chosenPlayMode == "International Cup" ? this.StringInStringArray(latinTeams.ToArray(), goalkeeperAutoWorldCupNames[index]) : this.StringInStringArray(latinTeams.ToArray(), goalkeeperAutoAsianCupNames[index]);
 
             // Order matters: a team listed in more than one group takes the first match, so Africa
             // wins over Asia, and Asia over the latin list.
@@ -122,7 +122,7 @@ public class CountryManager : MonoBehaviour
             {
                 shooterSkinMat.GetComponent<Renderer>().material.mainTexture = asianSkinTexture;
             }
-            else if (isShooterContinentEurope)
+            else if (isShooterContinentLatin)
             {
                 shooterSkinMat.GetComponent<Renderer>().material.mainTexture = brownSkinTexture;
             }
@@ -139,7 +139,7 @@ public class CountryManager : MonoBehaviour
             {
                 goalkeeperSkinMat.GetComponent<Renderer>().material.mainTexture = asianSkinTexture;
             }
-            else if (isGoalkeeperContinentEurope)
+            else if (isGoalkeeperContinentLatin)
             {
                 goalkeeperSkinMat.GetComponent<Renderer>().material.mainTexture = brownSkinTexture;
             }
@@ -154,8 +154,8 @@ public class CountryManager : MonoBehaviour
             bool isGoalkeeperContinentAfrica = ModeSelection.chosenPlayMode == "International Cup" ? this.StringInStringArray(africanTeams.ToArray(), goalkeeperAutoWorldCupNamesAsKeeper[index]) : this.StringInStringArray(africanTeams.ToArray(), goalkeeperAutoAsianCupNamesAsKeeper[index]);
             bool isShooterContinentAsia = ModeSelection.chosenPlayMode == "International Cup" ? this.StringInStringArray(ChineseTeams.ToArray(), shooterAutoWorldCupNamesAsKeeper[index]) : this.StringInStringArray(ChineseTeams.ToArray(), shooterAutoAsianCupNamesAsKeeper[index]);
             bool isGoalkeeperContinentAsia = ModeSelection.chosenPlayMode == "International Cup" ? this.StringInStringArray(ChineseTeams.ToArray(), goalkeeperAutoWorldCupNamesAsKeeper[index]) : this.StringInStringArray(ChineseTeams.ToArray(), goalkeeperAutoAsianCupNamesAsKeeper[index]);
-            bool isShooterContinentEurope = ModeSelection.chosenPlayMode == "International Cup" ? this.StringInStringArray(latinTeams.ToArray(), shooterAutoWorldCupNamesAsKeeper[index]) : this.StringInStringArray(latinTeams.ToArray(), shooterAutoAsianCupNamesAsKeeper[index]);
-            bool isGoalkeeperContinentEurope = ModeSelection.chosenPlayMode == "International Cup" ? this.StringInStringArray(latinTeams.ToArray(), goalkeeperAutoWorldCupNamesAsKeeper[index]) : this.StringInStringArray(latinTeams.ToArray(), goalkeeperAutoAsianCupNamesAsKeeper[index]);
+            bool isShooterContinentLatin = ModeSelection.chosenPlayMode == "International Cup" ? this.StringInStringArray(latinTeams.ToArray(), shooterAutoWorldCupNamesAsKeeper[index]) : this.StringInStringArray(latinTeams.ToArray(), shooterAutoAsianCupNamesAsKeeper[index]);
+            bool isGoalkeeperContinentLatin = ModeSelection.chosenPlayMode == "International Cup" ? this.StringInStringArray(latinTeams.ToArray(), goalkeeperAutoWorldCupNamesAsKeeper[index]) : this.StringInStringArray(latinTeams.ToArray(), goalkeeperAutoAsianCupNamesAsKeeper[index]);
 
             if (isShooterContinentAfrica)
             {
@@ -165,7 +165,7 @@ public class CountryManager : MonoBehaviour
             {
                 shooterSkinMat.GetComponent<Renderer>().material.mainTexture = asianSkinTexture;
             }
-            else if (isShooterContinentEurope)
+            else if (isShooterContinentLatin)
             {
                 shooterSkinMat.GetComponent<Renderer>().material.mainTexture = brownSkinTexture;
             }
@@ -182,7 +182,7 @@ public class CountryManager : MonoBehaviour
             {
                 goalkeeperSkinMat.GetComponent<Renderer>().material.mainTexture = asianSkinTexture;
             }
-            else if (isGoalkeeperContinentEurope)
+            else if (isGoalkeeperContinentLatin)
             {
                 goalkeeperSkinMat.GetComponent<Renderer>().material.mainTexture = brownSkinTexture;
             }
@@ -267,8 +267,8 @@ public class CountryManager : MonoBehaviour
 	/// </summary>
 	public void SetOrderTeamFlag(int countryIndex)
 	{
-		Sprite teamRightFlag = null, teamLeftFlag = null;
-		String teamRightName = null, teamLeftName = null;
+		Sprite teamLeftFlag = null, teamRightFlag = null;
+		String teamLeftName = null, teamRightName = null;
 		// Any player mode other than "Goalkeeper", including null, is labelled as Shooter.
 		String teamLeftMode = ModeSelection.chosenPlayerMode == "Goalkeeper" ? "Goalkeeper" : "Shooter";
 		String teamRightMode = ModeSelection.chosenPlayerMode == "Goalkeeper" ? "Shooter" : "Goalkeeper";
@@ -279,44 +279,42 @@ public class CountryManager : MonoBehaviour
 			{
 				// If no flag's text contains the name, the lookup returns -1 and the array index
 				// throws.
-				teamRightFlag = teamManager.teamWorldCupFlags[this.FindStringInSpriteArray(teamManager.teamWorldCupFlags, shooterAutoWorldCupNames[countryIndex])]; 
-				teamRightName = shooterAutoWorldCupNames[countryIndex]; 
-				teamLeftFlag = teamManager.teamWorldCupFlags[this.FindStringInSpriteArray(teamManager.teamWorldCupFlags, goalkeeperAutoWorldCupNames[countryIndex])]; 
-				teamLeftName = goalkeeperAutoWorldCupNames[countryIndex]; 
+				teamLeftFlag = teamManager.teamWorldCupFlags[this.FindStringInSpriteArray(teamManager.teamWorldCupFlags, shooterAutoWorldCupNames[countryIndex])]; 
+				teamLeftName = shooterAutoWorldCupNames[countryIndex]; 
+				teamRightFlag = teamManager.teamWorldCupFlags[this.FindStringInSpriteArray(teamManager.teamWorldCupFlags, goalkeeperAutoWorldCupNames[countryIndex])]; 
+				teamRightName = goalkeeperAutoWorldCupNames[countryIndex]; 
 			}
 			else if (ModeSelection.chosenPlayMode == "Cup of Asia")
 			{
-				teamRightFlag = teamManager.teamAsianCupFlags[this.FindStringInSpriteArray(teamManager.teamAsianCupFlags, shooterAutoAsianCupNames[countryIndex])]; 
-				teamRightName = shooterAutoAsianCupNames[countryIndex]; 
-				teamLeftFlag = teamManager.teamAsianCupFlags[this.FindStringInSpriteArray(teamManager.teamAsianCupFlags, goalkeeperAutoAsianCupNames[countryIndex])]; 
-				teamLeftName = goalkeeperAutoAsianCupNames[countryIndex]; 
+				teamLeftFlag = teamManager.teamAsianCupFlags[this.FindStringInSpriteArray(teamManager.teamAsianCupFlags, shooterAutoAsianCupNames[countryIndex])]; 
+				teamLeftName = shooterAutoAsianCupNames[countryIndex]; 
+				teamRightFlag = teamManager.teamAsianCupFlags[this.FindStringInSpriteArray(teamManager.teamAsianCupFlags, goalkeeperAutoAsianCupNames[countryIndex])]; 
+				teamRightName = goalkeeperAutoAsianCupNames[countryIndex]; 
 			}
 		}
 		else if (ModeSelection.chosenPlayerMode == "Goalkeeper")
 		{
 			if (ModeSelection.chosenPlayMode == "International Cup")
 			{
-				teamRightFlag = teamManager.teamWorldCupFlags[this.FindStringInSpriteArray(teamManager.teamWorldCupFlags, goalkeeperAutoWorldCupNamesAsKeeper[countryIndex])]; 
-				teamRightName = goalkeeperAutoWorldCupNamesAsKeeper[countryIndex]; 
-				teamLeftFlag = teamManager.teamWorldCupFlags[this.FindStringInSpriteArray(teamManager.teamWorldCupFlags, shooterAutoWorldCupNamesAsKeeper[countryIndex])]; 
-				teamLeftName = shooterAutoWorldCupNamesAsKeeper[countryIndex]; 
+				teamLeftFlag = teamManager.teamWorldCupFlags[this.FindStringInSpriteArray(teamManager.teamWorldCupFlags, goalkeeperAutoWorldCupNamesAsKeeper[countryIndex])]; 
+				teamLeftName = goalkeeperAutoWorldCupNamesAsKeeper[countryIndex]; 
+				teamRightFlag = teamManager.teamWorldCupFlags[this.FindStringInSpriteArray(teamManager.teamWorldCupFlags, shooterAutoWorldCupNamesAsKeeper[countryIndex])]; 
+				teamRightName = shooterAutoWorldCupNamesAsKeeper[countryIndex]; 
 			}
 			else if (ModeSelection.chosenPlayMode == "Cup of Asia")
 			{
-				teamRightFlag = teamManager.teamAsianCupFlags[this.FindStringInSpriteArray(teamManager.teamAsianCupFlags, goalkeeperAutoAsianCupNamesAsKeeper[countryIndex])]; 
-				teamRightName = goalkeeperAutoAsianCupNamesAsKeeper[countryIndex]; 
-				teamLeftFlag = teamManager.teamAsianCupFlags[this.FindStringInSpriteArray(teamManager.teamAsianCupFlags, shooterAutoAsianCupNamesAsKeeper[countryIndex])]; 
-				teamLeftName = shooterAutoAsianCupNamesAsKeeper[countryIndex]; 
+				teamLeftFlag = teamManager.teamAsianCupFlags[this.FindStringInSpriteArray(teamManager.teamAsianCupFlags, goalkeeperAutoAsianCupNamesAsKeeper[countryIndex])]; 
+				teamLeftName = goalkeeperAutoAsianCupNamesAsKeeper[countryIndex]; 
+				teamRightFlag = teamManager.teamAsianCupFlags[this.FindStringInSpriteArray(teamManager.teamAsianCupFlags, shooterAutoAsianCupNamesAsKeeper[countryIndex])]; 
+				teamRightName = shooterAutoAsianCupNamesAsKeeper[countryIndex]; 
 			}
 		}
 
-		// The variables cross sides here: the left widgets show the values held in the "Right"
-		// variables and the right widgets show the "Left" ones.
-		leftTeamFlag.sprite = teamRightFlag;
-		leftTeamName.text = teamRightName; 
+		leftTeamFlag.sprite = teamLeftFlag;
+		leftTeamName.text = teamLeftName; 
 		leftTeamPlayerMode.text = teamLeftMode;
-		rightTeamFlag.sprite = teamLeftFlag;
-		rightTeamName.text = teamLeftName; 
+		rightTeamFlag.sprite = teamRightFlag;
+		rightTeamName.text = teamRightName; 
 		rightTeamPlayerMode.text = teamRightMode;
 	}
 	/// <summary>
@@ -331,14 +329,14 @@ public class CountryManager : MonoBehaviour
 		int worldCupIndex = this.GetIndexOfStringArray(teamManager.teamWorldCupNames, TeamSelection.countryName);
 		// Only checks that the index is within the flag array's bounds; -1 gives false and leaves
 		// the flags and names unchanged.
-		bool worldCupbIsEqual = this.SearchInSpriteArray(teamManager.teamWorldCupFlags, worldCupIndex);	
+		bool worldCupHasFlag = this.SearchInSpriteArray(teamManager.teamWorldCupFlags, worldCupIndex);	
 
 		int asianCupIndex = this.GetIndexOfStringArray(teamManager.teamAsianCupNames, TeamSelection.countryName);
-		bool asianCupbIsEqual = this.SearchInSpriteArray(teamManager.teamAsianCupFlags, asianCupIndex);	
+		bool asianCupHasFlag = this.SearchInSpriteArray(teamManager.teamAsianCupFlags, asianCupIndex);	
 
 		if (ModeSelection.chosenPlayMode == "International Cup")
 		{
-			if (worldCupbIsEqual)
+			if (worldCupHasFlag)
 			{
 				leftTeamFlag.sprite = teamManager.teamWorldCupFlags[worldCupIndex];
 				leftTeamName.text = TeamSelection.countryName;
@@ -348,7 +346,7 @@ public class CountryManager : MonoBehaviour
 		}
 		else if (ModeSelection.chosenPlayMode == "Cup of Asia")
 		{
-			if (asianCupbIsEqual)
+			if (asianCupHasFlag)
 			{
 				leftTeamFlag.sprite = teamManager.teamAsianCupFlags[asianCupIndex];
 				leftTeamName.text = TeamSelection.countryName;
