@@ -7,7 +7,7 @@ public class RiggerFix : MonoBehaviour
 {
 	void LateUpdate()
 	{
-		transform.localPosition = new Vector3(0,0,0);	
+		transform.localPosition = Vector3.zero;	
 		transform.localRotation = Quaternion.identity;
 	}
 }
