@@ -96,8 +96,8 @@ public class GoalkeeperMovement : MonoBehaviour {
 
 		if (Input.GetMouseButtonDown(0))
 		{
-			_lastPos = pos;
 			_firstPos = pos;
+			_lastPos = pos;
 		}
 
 		if(Input.GetMouseButtonUp(0))
